@@ -137,10 +137,9 @@ public class Player
 			frames = (int)Math.Round (Number (w, 1) / Time.deltaTime);
 			break;
 		case "found":
-			act = Object.FindObjectsOfType<TrackCallBack> ().First (t => t.trackObject.name == w[1]).Found;
-			break;
 		case "lost":
-			act = Object.FindObjectsOfType<TrackCallBack> ().First (t => t.trackObject.name == w[1]).Lost;
+			var track = Object.FindObjectsOfType<TrackCallBack> ().First (t => t.trackObject.name == w[1]);
+			act = w[0] == "found" ? track.Found : track.Lost;
 			break;
 		case "touch":
 			Input.touches = Enumerable.Range (0, (w.Length + 1) / 3).Select (i => new Touch {
