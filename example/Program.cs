@@ -99,7 +99,7 @@ public class Player
 	// Start once, then the event of the command, then Update, then the scene that was asked for.
 	void Frame (Action act)
 	{
-		var active = GameObject.live.Where (g => g.activeSelf).ToList ();
+		var active = Active ();
 		foreach (var g in active)
 			if (started.Add (g))
 				g.SendMessage ("Start");
@@ -113,8 +113,14 @@ public class Player
 
 	static void Send (string message, object gesture)
 	{
-		foreach (var g in GameObject.live.Where (g => g.activeSelf).ToList ())
+		foreach (var g in Active ())
 			g.SendMessage (message, gesture);
+	}
+
+	// A copy, so that the scripts may make or destroy objects while it is walked.
+	static List<GameObject> Active ()
+	{
+		return GameObject.live.Where (g => g.activeSelf).ToList ();
 	}
 
 	static float Number (string[] words, int i)
@@ -177,7 +183,7 @@ public class Player
 		Input.touches = new Touch[0];
 		Input.rightButtonDown = Input.rightButton = false;
 		Console.WriteLine ("scene " + scene);
-		foreach (var g in GameObject.live.Where (g => g.activeSelf))
+		foreach (var g in Active ())
 			Console.WriteLine ("  " + g.name + " position " + g.transform.position + " euler " + g.transform.eulerAngles + " scale " + g.transform.localScale);
 	}
 }
