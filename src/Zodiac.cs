@@ -58,8 +58,8 @@ public class Zodiac : MonoBehaviour
 	private void TwoFingerTouchedScale (float axis)
 	{
 		if (Input.touchCount > 1) {
-			Vector2 firstTouch = firstTouchedPoint;
-			Vector2 secondTouch=Vector2.zero;
+			Vector2 firstTouch = Input.GetTouch(0).position;
+			Vector2 secondTouch=Input.GetTouch(1).position;
 			if(Input.GetTouch(1).phase==TouchPhase.Began){
 				secondTouch=Input.GetTouch(1).position;
 				//计算两手指之间的距离

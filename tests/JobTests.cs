@@ -97,6 +97,10 @@ public class JobTests
 		player.Run ("touch stationary 540 960 began 640 960");
 		player.Run ("touch stationary 540 960 moved 740 960");
 		Assert.Equal ("(1.03, 1.03, 1.03)", T ("keji_02").localScale.ToString ());
+		// Closing in while the other finger holds still shrinks, whichever finger holds.
+		player.Run ("touch moved 600 960 stationary 740 960");
+		player.Run ("touch stationary 600 960 moved 700 960");
+		Assert.Equal ("(0.97, 0.97, 0.97)", T ("keji_02").localScale.ToString ());
 	}
 
 	[Fact]
