@@ -12,7 +12,7 @@ public class TrackCallBack : DefaultTrackableEventHandler
 	//是否有图被跟踪过
 	public static bool isNotTracking = false;
 
-	public static bool hasCkTracked = false;
+	public static bool hasTracked = false;
 
 	//显示的模型
 	public GameObject trackObject;
@@ -36,8 +36,8 @@ public class TrackCallBack : DefaultTrackableEventHandler
 
 		// The flag is static, so the first loss after any Found switches scene. It is cleared
 		// first so the switch happens once.
-		if (hasCkTracked) {
-			hasCkTracked = false;
+		if (hasTracked) {
+			hasTracked = false;
 			if (trackObject.name == "keji_02") {
 				Debug.Log ("keji_02_________________");
 				// loadingScene reads loadName to pick the scene it loads next.
@@ -63,7 +63,7 @@ public class TrackCallBack : DefaultTrackableEventHandler
 		//第一次跟踪分类
 		isNotTracking = false;
 
-		hasCkTracked = true;
+		hasTracked = true;
 
 		effect = Instantiate (trackEffect)as GameObject;
 		effect.transform.SetParent (transform);//作为transform的子物体

@@ -76,15 +76,15 @@ public class Zodiac : MonoBehaviour
 			
 			float currentDistance=Vector2.Distance(firstTouch,secondTouch);
 			//如果当前位置距离大于首次触摸的距离则放大
-			float scaleAxis=transform.localScale.x;
+			float scale=transform.localScale.x;
 			// Steps by a fixed fraction per frame, not by how far the fingers moved. Scale 1 with
 			// axis 0.03 becomes 1.03 or 0.97. An equal distance leaves it unchanged.
 			if(currentDistance>fingerDistance){
-				scaleAxis=transform.localScale.x+transform.localScale.x*axis;
+				scale=transform.localScale.x+transform.localScale.x*axis;
 			}else if(currentDistance<fingerDistance){
-				scaleAxis=transform.localScale.x-transform.localScale.x*axis;
+				scale=transform.localScale.x-transform.localScale.x*axis;
 			}
-			transform.localScale=new Vector3(scaleAxis,scaleAxis,scaleAxis);
+			transform.localScale=new Vector3(scale,scale,scale);
 			// Kept so the next frame compares against this frame's distance.
 			fingerDistance=currentDistance;
 		}

@@ -51,19 +51,19 @@ public class modelSwipe : MonoBehaviour
 
 	private void OnSwipe(SwipeGesture gesture) {
 		float velocity = gesture.Velocity;
-		FingerGestures.SwipeDirection end=gesture.Direction;
+		FingerGestures.SwipeDirection direction=gesture.Direction;
 		// Left turns about world down and right about up, the reverse of testSwipe. Up and down
 		// turn about world X, not the camera's own axis.
-		if(end==FingerGestures.SwipeDirection.Left){
+		if(direction==FingerGestures.SwipeDirection.Left){
 			Debug.Log("-----Left------velocity = "+velocity);
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.down , Sensitivity);
-		}else if(end==FingerGestures.SwipeDirection.Right){
+		}else if(direction==FingerGestures.SwipeDirection.Right){
 			Debug.Log("-----Right------");
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.up, Sensitivity);
-		}else if(end==FingerGestures.SwipeDirection.Up){
+		}else if(direction==FingerGestures.SwipeDirection.Up){
 			Debug.Log("-----Up------");
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.right , Sensitivity);
-		}else if(end==FingerGestures.SwipeDirection.Down){
+		}else if(direction==FingerGestures.SwipeDirection.Down){
 			Debug.Log("-----Down------");
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.left, Sensitivity);
 		}

@@ -53,19 +53,19 @@ public class testSwipe : MonoBehaviour
 		//平均速度
 		float velocity = gesture.Velocity;
 		//方向
-		FingerGestures.SwipeDirection end=gesture.Direction;
+		FingerGestures.SwipeDirection direction=gesture.Direction;
 		// Left orbits about world up and right about down, each by Sensitivity degrees. Up and
 		// down use world X; velocity is only logged.
-		if(end==FingerGestures.SwipeDirection.Left){
+		if(direction==FingerGestures.SwipeDirection.Left){
 			Debug.Log("-----Left------velocity = "+velocity);
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.up , Sensitivity);
-		}else if(end==FingerGestures.SwipeDirection.Right){
+		}else if(direction==FingerGestures.SwipeDirection.Right){
 			Debug.Log("-----Right------");
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.down, Sensitivity);
-		}else if(end==FingerGestures.SwipeDirection.Up){
+		}else if(direction==FingerGestures.SwipeDirection.Up){
 			Debug.Log("-----Up------");
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.left , Sensitivity);
-		}else if(end==FingerGestures.SwipeDirection.Down){
+		}else if(direction==FingerGestures.SwipeDirection.Down){
 			Debug.Log("-----Down------");
 			ReferenceCamera.transform.RotateAround(targetObj.transform.position, Vector3.right, Sensitivity);
 		}

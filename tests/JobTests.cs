@@ -14,7 +14,7 @@ public class JobTests
 	{
 		System.Console.SetOut (log);
 		// A new run of the app: no image target has been tracked yet.
-		TrackCallBack.hasCkTracked = false;
+		TrackCallBack.hasTracked = false;
 		player = new Player ();
 	}
 
