@@ -70,7 +70,7 @@ public class TrackCallBack : DefaultTrackableEventHandler
 		effect.transform.position=transform.position;
 
 		// Set after parenting so the effect takes on the target's scale.
-		effect.transform.localScale=new Vector3(1,1,1);
+		effect.transform.localScale=Vector3.one;
 		
 		ParticleInActive pa=effect.GetComponent<ParticleInActive>();
 		pa.afterShowGameObject=trackObject;	

@@ -20,7 +20,6 @@ public class loading : MonoBehaviour {
 		IEnumerator loadScene(){
 
 				// loadName must be set before this scene opens; it names the scene loaded next.
-				AsyncOperation async = Application.LoadLevelAsync(Global.GetInstance().loadName);
-				yield return async;
+				yield return Application.LoadLevelAsync(Global.GetInstance().loadName);
 		}
 }

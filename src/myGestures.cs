@@ -48,7 +48,7 @@ public class myGestures : MonoBehaviour {
 						deltaV=(float)(cubeT.localScale.x-0.07);
 				}
 				
-				cubeT.localScale=new Vector3(1*deltaV,1*deltaV,1*deltaV);
+				cubeT.localScale=new Vector3(deltaV,deltaV,deltaV);
 				
 				
 		}
