@@ -61,17 +61,10 @@ public class Zodiac : MonoBehaviour
 			Vector2 firstTouch = Input.GetTouch(0).position;
 			Vector2 secondTouch=Input.GetTouch(1).position;
 			if(Input.GetTouch(1).phase==TouchPhase.Began){
-				secondTouch=Input.GetTouch(1).position;
 				//计算两手指之间的距离
 				fingerDistance =Vector2.Distance(firstTouch,secondTouch);
-			}else if(Input.GetTouch(1).phase==TouchPhase.Moved){
-				secondTouch=Input.GetTouch(1).position;
 			}else if(Input.GetTouch(1).phase==TouchPhase.Canceled){
 				fingerDistance=0;
-			}
-			
-			if(Input.GetTouch(0).phase==TouchPhase.Moved){
-				firstTouch=Input.GetTouch(0).position;
 			}
 			
 			float currentDistance=Vector2.Distance(firstTouch,secondTouch);
